@@ -5,7 +5,6 @@ using PGNucleo.Clases.Areas.PGBuscador;
 using PGNucleo.Clases.Areas.PGConfigInforme;
 using PAComun;
 using Modulo_Localizacion.Properties;
-using PAComun.Operaciones.General;
 
 
 namespace Modulo_Localizacion
