@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BD;
+
+namespace Modulo_Localizacion.Tests
+{
+    /// <summary>Test data written with SQL, its parameters named @p0, @p1...</summary>
+    static class Datos
+    {
+        public static object Valor(string sql, params object[] valores)
+        {
+            var tabla = BDDataContext.Consultar(sql, valores.Select((v, i) => new KeyValuePair<string, object>("p" + i, v)));
+            return tabla.Rows.Count == 0 ? null : tabla.Rows[0][0];
+        }
+
+        public static int Id(string sql, params object[] valores) => Convert.ToInt32(Valor(sql + " RETURNING ID", valores));
+
+        public static int Zona(string nombre, int? padre = null, bool esPlano = false, double x = 0, double y = 0, double ancho = 100, double alto = 100, int? imagen = null) =>
+            Id("INSERT INTO PLA_Zona (Nombre, IDZonaPadre, EsPlano, X, Y, Ancho, Alto, IDImagen, IDTipoZona) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8)",
+                nombre, (object)padre ?? DBNull.Value, esPlano, x, y, ancho, alto, (object)imagen ?? DBNull.Value,
+                Id("INSERT INTO PLA_TipoZona (Nombre) VALUES (@p0)", esPlano ? "Planta" : "Sala"));
+
+        public static int Cuenta(string sql, params object[] valores) => Convert.ToInt32(Valor(sql, valores));
+    }
+}
