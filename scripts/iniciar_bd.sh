@@ -14,6 +14,6 @@ if ! runuser -u postgres -- $bin/pg_ctl -D $datos status >/dev/null 2>&1; then
 fi
 export PGOPTIONS="-c client_min_messages=warning"
 psql="psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -p $puerto -U postgres"
-$psql -c "DROP DATABASE IF EXISTS localizacion" -c "CREATE DATABASE localizacion" >/dev/null
+$psql -c "DROP DATABASE IF EXISTS localizacion WITH (FORCE)" -c "CREATE DATABASE localizacion" >/dev/null
 $psql -d localizacion -f "$raiz/stubs/BD/BD.sql" -f "$raiz/src/BD/Localizacion.sql" >/dev/null
 echo "BD_CONEXION=Host=127.0.0.1;Port=$puerto;Username=postgres;Database=localizacion"

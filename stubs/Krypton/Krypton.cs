@@ -22,13 +22,16 @@ namespace ComponentFactory.Krypton.Toolkit
     /// <summary>One node of a StateCommon palette tree: every branch and value that the designer files set.</summary>
     public class PaletteNodo
     {
+        private readonly Action _Cambiado;
         private PaletteNodo _Border, _Back, _HeaderPrimary, _Content, _LongText, _ShortText;
-        public PaletteNodo Border => _Border ?? (_Border = new PaletteNodo());
-        public PaletteNodo Back => _Back ?? (_Back = new PaletteNodo());
-        public PaletteNodo HeaderPrimary => _HeaderPrimary ?? (_HeaderPrimary = new PaletteNodo());
-        public PaletteNodo Content => _Content ?? (_Content = new PaletteNodo());
-        public PaletteNodo LongText => _LongText ?? (_LongText = new PaletteNodo());
-        public PaletteNodo ShortText => _ShortText ?? (_ShortText = new PaletteNodo());
+        private Color _Color1, _Color2;
+        public PaletteNodo(Action cambiado = null) { _Cambiado = cambiado ?? (() => { }); }
+        public PaletteNodo Border => _Border ?? (_Border = new PaletteNodo(_Cambiado));
+        public PaletteNodo Back => _Back ?? (_Back = new PaletteNodo(_Cambiado));
+        public PaletteNodo HeaderPrimary => _HeaderPrimary ?? (_HeaderPrimary = new PaletteNodo(_Cambiado));
+        public PaletteNodo Content => _Content ?? (_Content = new PaletteNodo(_Cambiado));
+        public PaletteNodo LongText => _LongText ?? (_LongText = new PaletteNodo(_Cambiado));
+        public PaletteNodo ShortText => _ShortText ?? (_ShortText = new PaletteNodo(_Cambiado));
         public PaletteDrawBorders DrawBorders { get; set; }
         public int Width { get; set; }
         public int Rounding { get; set; }
@@ -39,8 +42,8 @@ namespace ComponentFactory.Krypton.Toolkit
         public Padding Padding { get; set; }
         public Padding HeaderPadding { get; set; }
         public Font Font { get; set; }
-        public Color Color1 { get; set; }
-        public Color Color2 { get; set; }
+        public Color Color1 { get { return _Color1; } set { _Color1 = value; _Cambiado(); } }
+        public Color Color2 { get { return _Color2; } set { _Color2 = value; _Cambiado(); } }
     }
 
     /// <summary>The Values of a header, label or button: what it shows.</summary>
@@ -58,7 +61,8 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonPanel : Panel, ISupportInitialize
     {
-        public PaletteNodo StateCommon { get; } = new PaletteNodo();
+        public KryptonPanel() { StateCommon = new PaletteNodo(Invalidate); }
+        public PaletteNodo StateCommon { get; }
         public void BeginInit() { }
         public void EndInit() { }
     }

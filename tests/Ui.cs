@@ -1,0 +1,49 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Modulo_Localizacion.Tests
+{
+    /// <summary>Works a window as a person does: waits for it, reads its controls, answers its modal dialogs.</summary>
+    static class Ui
+    {
+        public static void Esperar(Func<bool> condicion)
+        {
+            DateTime limite = DateTime.Now.AddSeconds(10);
+            while (!condicion())
+            {
+                Assert.True(DateTime.Now < limite, "la ventana no llegó al estado esperado");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        public static T Campo<T>(object objeto, string nombre) =>
+            (T)objeto.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objeto);
+
+        public static object Llamar(object objeto, string metodo, params object[] argumentos) =>
+            objeto.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objeto, argumentos);
+
+        /// <summary>Once a modal window opens, lets the test fill it, then clicks its button of that name.</summary>
+        public static void Responder(string boton, Action<Form> rellenar = null)
+        {
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                Form dialogo = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialogo == null)
+                    return;
+                t.Stop();
+                t.Dispose();
+                rellenar?.Invoke(dialogo);
+                Buscar<Button>(dialogo, boton).PerformClick();
+            };
+            t.Start();
+        }
+
+        public static T Buscar<T>(Control padre, string nombre) where T : Control =>
+            padre.Controls.Find(nombre, true).OfType<T>().First(c => c.Visible);
+    }
+}
