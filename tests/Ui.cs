@@ -27,12 +27,12 @@ namespace Modulo_Localizacion.Tests
             objeto.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objeto, argumentos);
 
         /// <summary>Once a modal window opens, lets the test fill it, then clicks its button of that name.</summary>
-        public static void Responder(string boton, Action<Form> rellenar = null)
+        public static void Responder(string titulo, string boton, Action<Form> rellenar = null)
         {
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
             {
-                Form dialogo = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                Form dialogo = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.Text == titulo);
                 if (dialogo == null)
                     return;
                 t.Stop();
@@ -41,6 +41,16 @@ namespace Modulo_Localizacion.Tests
                 Buscar<Button>(dialogo, boton).PerformClick();
             };
             t.Start();
+        }
+
+        /// <summary>In a search dialog, selects the result rows whose column holds one of the values.</summary>
+        public static void Seleccionar(Form dialogo, string columna, params string[] valores)
+        {
+            DataGridView grid = Buscar<DataGridView>(dialogo, "Resultados");
+            Esperar(() => grid.Rows.Count > 0);
+            grid.ClearSelection();
+            foreach (DataGridViewRow fila in grid.Rows)
+                fila.Selected = valores.Contains(fila.Cells[columna].Value?.ToString());
         }
 
         public static T Buscar<T>(Control padre, string nombre) where T : Control =>

@@ -178,6 +178,7 @@ namespace BD
     {
         public int ID { get; set; }
         public string Nombre { get; set; }
+        public override string ToString() => Nombre ?? "";
     }
 
     public class REC_Recurso : Entidad

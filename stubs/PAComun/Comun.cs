@@ -43,7 +43,7 @@ namespace PAComun
             Titulo = "Buscador de perfiles de localización",
             Descripcion = "Busque y seleccione un perfil de localización",
             BuscarAlIniciar = true,
-            VistaSQL = "SELECT ID, Nombre, Descripcion FROM LOC_Perfil WHERE NOT EsIndividual",
+            VistaSQL = "SELECT ID, Nombre, Descripcion FROM LOC_Perfil",
             CamposBusqueda = { new PGCampoBusqueda_Cadena("Nombre", "Nombre") },
             CamposResultado = { new PGCampoResultado("ID", "ID", false), new PGCampoResultado("Nombre", "Nombre"), new PGCampoResultado("Descripcion", "Descripción") },
             CampoID = "ID",

@@ -298,5 +298,37 @@ namespace PGNucleo
 
 namespace PGNucleo.Controles
 {
-    public class PGDataGridEnPanel : KryptonDataGridView { }
+    /// <summary>Under Mono a combo cell neither shows the DisplayMember of its value nor keeps the ValueMember of the
+    /// item chosen (it keeps the text): this grid maps each way through the column's DataSource.</summary>
+    public class PGDataGridEnPanel : KryptonDataGridView
+    {
+        private object Item(DataGridViewComboBoxColumn columna, string miembro, object valor) =>
+            columna == null || valor == null || string.IsNullOrEmpty(columna.ValueMember) ? null : (columna.DataSource as System.Collections.IEnumerable)?.Cast<object>()
+                .FirstOrDefault(i => Equals(Convert.ToString(TypeDescriptor.GetProperties(i)[miembro].GetValue(i)), Convert.ToString(valor)));
+
+        private DataGridViewComboBoxColumn Combo(int columna, int fila) => columna >= 0 && fila >= 0 ? Columns[columna] as DataGridViewComboBoxColumn : null;
+
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridViewComboBoxColumn columna = Combo(e.ColumnIndex, e.RowIndex);
+            object item = Item(columna, columna?.ValueMember, e.Value);
+            if (item != null)
+            {
+                e.Value = TypeDescriptor.GetProperties(item)[columna.DisplayMember].GetValue(item) ?? "";
+                e.FormattingApplied = true;
+            }
+            base.OnCellFormatting(e);
+        }
+
+        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            DataGridViewComboBoxColumn columna = Combo(e.ColumnIndex, e.RowIndex);
+            object valor = columna == null ? null : this[e.ColumnIndex, e.RowIndex].Value;
+            object item = valor is string ? Item(columna, columna.DisplayMember, valor) : null;
+            if (item != null)
+                this[e.ColumnIndex, e.RowIndex].Value = TypeDescriptor.GetProperties(item)[columna.ValueMember].GetValue(item);
+            else
+                base.OnCellValueChanged(e);
+        }
+    }
 }
