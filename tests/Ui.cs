@@ -53,6 +53,19 @@ namespace Modulo_Localizacion.Tests
                 fila.Selected = valores.Contains(fila.Cells[columna].Value?.ToString());
         }
 
+        /// <summary>Runs what opens a report viewer; lets the test fill its search and returns the rows shown.</summary>
+        public static System.Data.DataTable Informe(string titulo, Action abrir, Action<Form> rellenar = null)
+        {
+            System.Data.DataTable filas = null;
+            Responder(titulo, "Cancelar", d =>
+            {
+                rellenar?.Invoke(d);
+                filas = (System.Data.DataTable)Buscar<DataGridView>(d, "Resultados").DataSource;
+            });
+            abrir();
+            return filas;
+        }
+
         public static T Buscar<T>(Control padre, string nombre) where T : Control =>
             padre.Controls.Find(nombre, true).OfType<T>().First(c => c.Visible);
     }

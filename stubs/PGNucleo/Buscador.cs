@@ -104,7 +104,13 @@ namespace PGNucleo.Clases.Areas.PGBuscador
     {
         public const string Si = "Sí", No = "No";
         public PGCampoBusqueda_SiNo(string campo, string titulo) : base(campo, titulo) { }
-        protected override Control CrearEditor() => new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 80, DataSource = new[] { "", Si, No } };
+        protected override Control CrearEditor()
+        {
+            ComboBox combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 80 };
+            combo.Items.AddRange(new object[] { "", Si, No });
+            combo.SelectedIndex = 0;
+            return combo;
+        }
 
         internal override string Condicion(string columna, Func<object, string> parametro)
         {
@@ -153,7 +159,7 @@ namespace PGNucleo.Clases.Areas.PGBuscador
             tabla.Columns[DisplayMember].ColumnName = DisplayMember;
             tabla.Columns[ValueMember].ColumnName = ValueMember;
             tabla.Rows.InsertAt(tabla.NewRow(), 0);
-            return new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 140, DisplayMember = DisplayMember, ValueMember = ValueMember, DataSource = tabla };
+            return new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 140, BindingContext = new BindingContext(), DisplayMember = DisplayMember, ValueMember = ValueMember, DataSource = tabla };
         }
 
         internal override string Condicion(string columna, Func<object, string> parametro)
@@ -232,6 +238,7 @@ namespace PGNucleo
             _Botones.Controls.Add(_Aceptar);
             CancelButton = _Cerrar;
             Resultados.CellDoubleClick += (s, e) => { if (Seleccion && e.RowIndex >= 0) DialogResult = DialogResult.OK; };
+            Resultados.CellFormatting += (s, e) => { if (e.Value is bool) e.Value = (bool)e.Value ? PGCampoBusqueda_SiNo.Si : PGCampoBusqueda_SiNo.No; };
             Controls.AddRange(new Control[] { Resultados, _PanelBusqueda, _Cabecera, _Botones });
         }
 
@@ -252,6 +259,7 @@ namespace PGNucleo
                 Label titulo = new Label { Text = campo.Titulo, AutoSize = true, Margin = new Padding(8, 7, 2, 0) };
                 ayuda.SetToolTip(titulo, campo.TextoAyuda);
                 _PanelBusqueda.Controls.Add(titulo);
+                campo.Editor.Name = campo.Campo;
                 _PanelBusqueda.Controls.Add(campo.Editor);
             }
             Button buscar = new Button { Text = "Buscar", Name = "Buscar" };
