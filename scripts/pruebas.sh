@@ -12,7 +12,7 @@ fi
 dotnet build Modulo_Localizacion.sln -nologo -v q
 paquetes=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 set +e
-mono "$paquetes/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/Modulo_Localizacion.Tests.dll -noshadow -xml /tmp/resultados_localizacion.xml "$@"
+timeout 1800 mono "$paquetes/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/Modulo_Localizacion.Tests.dll -noshadow -xml /tmp/resultados_localizacion.xml "$@"
 codigo=$?
 python3 -c "import xml.etree.ElementTree as E; a=E.parse('/tmp/resultados_localizacion.xml').getroot().find('assembly'); print('%s passed, %s failed' % (a.get('passed'), int(a.get('failed')) + int(a.get('errors'))))" || codigo=1
 exit $codigo

@@ -30,9 +30,16 @@ namespace Modulo_Localizacion.Tests
         public static void Responder(string titulo, string boton, Action<Form> rellenar = null)
         {
             Timer t = new Timer { Interval = 50 };
+            DateTime limite = DateTime.Now.AddSeconds(10);
             t.Tick += (s, e) =>
             {
                 Form dialogo = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.Text == titulo);
+                if (dialogo == null && DateTime.Now > limite)
+                {
+                    // The expected window never came: close whatever modal window waits, so the test fails instead of hanging.
+                    t.Stop();
+                    Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.Abort);
+                }
                 if (dialogo == null)
                     return;
                 t.Stop();

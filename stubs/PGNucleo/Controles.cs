@@ -144,10 +144,11 @@ namespace PGNucleo
             internal override void Leer() { Valor = (int)((NumericUpDown)Control).Value; }
         }
 
-        /// <summary>A button showing TextoBoton; its Click lets the caller choose the Valor.</summary>
+        /// <summary>A button showing TextoBoton; its Click lets the caller choose the Valor, and Quitar clears it.</summary>
         public class CampoBoton : Campo
         {
             private string _TextoBoton;
+            private Button _Boton;
 
             public CampoBoton() { }
             public CampoBoton(string titulo) { Titulo = titulo; }
@@ -155,16 +156,29 @@ namespace PGNucleo
             public delegate void BotonPulsado_Delegate(object sender, CampoBoton campo, EventArgs e);
             public event BotonPulsado_Delegate Click;
 
-            public string TextoBoton { get { return _TextoBoton; } set { _TextoBoton = value; Control.Text = value; } }
+            public string TextoBoton
+            {
+                get { return _TextoBoton; }
+                set { _TextoBoton = value; Control.Controls[0].Text = value; }
+            }
 
             protected override Control CrearControl()
             {
-                Button boton = new Button { Name = "CampoBoton", TextAlign = ContentAlignment.MiddleLeft };
-                boton.Click += (s, e) => Click?.Invoke(s, this, e);
-                return boton;
+                Panel panel = new Panel { Height = 26 };
+                _Boton = new Button { Name = "CampoBoton", Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft };
+                _Boton.Click += (s, e) => Click?.Invoke(s, this, e);
+                Button quitar = new Button { Name = "Quitar", Text = "×", Dock = DockStyle.Right, Width = 26 };
+                quitar.Click += (s, e) =>
+                {
+                    Valor = null;
+                    TextoBoton = "";
+                };
+                panel.Controls.Add(_Boton);
+                panel.Controls.Add(quitar);
+                return panel;
             }
 
-            internal override void Escribir() { Control.Text = TextoBoton; }
+            internal override void Escribir() { _Boton.Text = TextoBoton; }
             internal override void Leer() { }
         }
 
