@@ -21,6 +21,23 @@ namespace Modulo_Localizacion.Tests
                 nombre, (object)padre ?? DBNull.Value, esPlano, x, y, ancho, alto, (object)imagen ?? DBNull.Value,
                 Id("INSERT INTO PLA_TipoZona (Nombre) VALUES (@p0)", esPlano ? "Planta" : "Sala"));
 
+        public static int Persona(string nombre, string tabla = "CLI_Cliente")
+        {
+            int id = Id("INSERT INTO PAC_Persona (NombreCompleto) VALUES (@p0)", nombre);
+            Valor("INSERT INTO " + tabla + " (IDPersona) VALUES (@p0)", id);
+            return id;
+        }
+
+        /// <summary>A resource of the given type or, with none, of a new type that has a picture (the monitor draws it).</summary>
+        public static int Recurso(string nserie, int? tipo = null) =>
+            Id("INSERT INTO REC_Recurso (IDTipoRecurso, IDTipoEstadoRecurso, NSerie) VALUES (@p0, @p1, @p2)",
+                tipo ?? Id("INSERT INTO REC_TipoRecurso (Nombre, IDImagen) VALUES ('Andador', @p0)", Id("INSERT INTO PAC_Imagen (TamX, TamY) VALUES (1000, 700)")),
+                Id("INSERT INTO REC_TipoEstadoRecurso (Nombre) VALUES ('Operativo')"), nserie);
+
+        public static int Localizar(DateTime fecha, int? persona = null, int? recurso = null, int? zona = null, int? tag = null, int? plano = null, double? x = null, double? y = null) =>
+            Id("INSERT INTO LOC_Localizacion (Fecha, IDPersonaLocalizada, IDRecursoLocalizado, IDRecursoTag, IDZonaPlano, IDZona, X, Y) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
+                new object[] { fecha, persona, recurso, tag, plano, zona, x, y }.Select(v => v ?? DBNull.Value).ToArray());
+
         public static int Cuenta(string sql, params object[] valores) => Convert.ToInt32(Valor(sql, valores));
     }
 }

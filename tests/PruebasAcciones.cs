@@ -12,12 +12,6 @@ namespace Modulo_Localizacion.Tests
 
         private static int Perfil(string nombre) => Datos.Id("INSERT INTO LOC_Perfil (Nombre) VALUES (@p0)", nombre);
 
-        private static int Recurso(int tipo, string nserie)
-        {
-            int estado = Datos.Id("INSERT INTO REC_TipoEstadoRecurso (Nombre) VALUES ('Operativo')");
-            return Datos.Id("INSERT INTO REC_Recurso (IDTipoRecurso, IDTipoEstadoRecurso, NSerie) VALUES (@p0, @p1, @p2)", tipo, estado, nserie);
-        }
-
         /// <summary>Runs the profile action, choosing the profile by name in its dialog, and accepts.</summary>
         private static void ElegirPerfil(PGAccionApartado accion, int id, string perfil)
         {
@@ -50,7 +44,7 @@ namespace Modulo_Localizacion.Tests
         public void ElPerfilDeUnRecursoSeAsignaYQuita()
         {
             string perfil = "Equipos " + Guid.NewGuid();
-            int idPerfil = Perfil(perfil), grua = Recurso(Datos.Id("INSERT INTO REC_TipoRecurso (Nombre) VALUES ('Grúa')"), "GR-1");
+            int idPerfil = Perfil(perfil), grua = Datos.Recurso("GR-1");
             Func<object> perfilDe = () => Datos.Valor("SELECT IDPerfil FROM LOC_Perfil_Recurso WHERE IDRecurso = @p0", grua);
 
             ElegirPerfil(new Accion_GestionLocalizacionRecurso(), grua, perfil);
@@ -63,8 +57,8 @@ namespace Modulo_Localizacion.Tests
         public void ElTagDeUnRecursoSeAsignaCambiaYQuita()
         {
             string marca = Guid.NewGuid().ToString("N").Substring(0, 6);
-            int silla = Recurso(Datos.Id("INSERT INTO REC_TipoRecurso (Nombre) VALUES ('Silla')"), "SI-" + marca);
-            int tag1 = Recurso(-100, "T1-" + marca), tag2 = Recurso(-100, "T2-" + marca);
+            int silla = Datos.Recurso("SI-" + marca);
+            int tag1 = Datos.Recurso("T1-" + marca, -100), tag2 = Datos.Recurso("T2-" + marca, -100);
             Func<int[]> tagsDe = () => BD.BDDataContext.Consultar("SELECT ID FROM REC_Recurso WHERE IDRecursoPadre = " + silla).Rows
                 .Cast<System.Data.DataRow>().Select(r => (int)r[0]).ToArray();
             Action<string> elegir = nserie => Ui.Responder(TituloTag, "Aceptar", d =>
@@ -93,7 +87,7 @@ namespace Modulo_Localizacion.Tests
         [Fact]
         public void SinTagsNiPerfilesLasAccionesAvisanYNoCambianNada()
         {
-            int silla = Recurso(Datos.Id("INSERT INTO REC_TipoRecurso (Nombre) VALUES ('Silla')"), "SI-0");
+            int silla = Datos.Recurso("SI-0");
             int persona = Datos.Id("INSERT INTO PAC_Persona (NombreCompleto) VALUES ('Juan Gil')");
             string ocultos = string.Join(",", BD.BDDataContext.Consultar("UPDATE REC_Recurso SET IDTipoRecurso = @p0 WHERE IDTipoRecurso = -100 RETURNING ID",
                 new[] { new System.Collections.Generic.KeyValuePair<string, object>("p0", Datos.Id("INSERT INTO REC_TipoRecurso (Nombre) VALUES ('Apartado')")) })

@@ -11,23 +11,9 @@ namespace Modulo_Localizacion.Tests
     {
         private readonly string _Marca = Guid.NewGuid().ToString("N").Substring(0, 8);
 
-        private int Persona(string nombre, bool trabajador = false)
-        {
-            int id = Datos.Id("INSERT INTO PAC_Persona (NombreCompleto) VALUES (@p0)", nombre + " " + _Marca);
-            Datos.Valor("INSERT INTO " + (trabajador ? "TRA_Trabajador" : "CLI_Cliente") + " (IDPersona) VALUES (@p0)", id);
-            return id;
-        }
+        private int Persona(string nombre, bool trabajador = false) => Datos.Persona(nombre + " " + _Marca, trabajador ? "TRA_Trabajador" : "CLI_Cliente");
 
-        private int Recurso(string nserie)
-        {
-            int estado = Datos.Id("INSERT INTO REC_TipoEstadoRecurso (Nombre) VALUES ('Operativo')");
-            int tipo = Datos.Id("INSERT INTO REC_TipoRecurso (Nombre, IDImagen) VALUES ('Andador', @p0)", Datos.Id("INSERT INTO PAC_Imagen (TamX) VALUES (NULL)"));
-            return Datos.Id("INSERT INTO REC_Recurso (IDTipoRecurso, IDTipoEstadoRecurso, NSerie) VALUES (@p0, @p1, @p2)", tipo, estado, nserie + _Marca);
-        }
-
-        private static int Localizar(DateTime fecha, int? persona, int? recurso, int? zona) =>
-            Datos.Id("INSERT INTO LOC_Localizacion (Fecha, IDPersonaLocalizada, IDRecursoLocalizado, IDZona) VALUES (@p0, @p1, @p2, @p3)",
-                fecha, (object)persona ?? DBNull.Value, (object)recurso ?? DBNull.Value, (object)zona ?? DBNull.Value);
+        private int Recurso(string nserie) => Datos.Recurso(nserie + _Marca);
 
         private static string[] Columna(DataTable filas, string columna) => filas.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[columna])).ToArray();
 
@@ -37,7 +23,7 @@ namespace Modulo_Localizacion.Tests
         public void ElInformeDeLocalizacionesBuscaPorNombre()
         {
             int ana = Persona("Ana"), luis = Persona("Luis");
-            int a = Localizar(DateTime.Now.AddMinutes(-2), ana, null, null), l = Localizar(DateTime.Now.AddMinutes(-1), luis, null, null);
+            int a = Datos.Localizar(DateTime.Now.AddMinutes(-2), ana, null, null), l = Datos.Localizar(DateTime.Now.AddMinutes(-1), luis, null, null);
             DataTable filas = Ui.Informe("Informe de localizaciones", () => new Accion_InformeLocalizaciones().EjecutarAccion(null, null), d =>
             {
                 Ui.Buscar<TextBox>(d, "Nombre").Text = "ana " + _Marca;
@@ -50,10 +36,10 @@ namespace Modulo_Localizacion.Tests
         public void LaSituacionActualMuestraLaUltimaLocalizacionDeCadaElemento()
         {
             int eva = Persona("Eva"), silla = Recurso("S-");
-            int primera = Localizar(DateTime.Now.AddMinutes(-9), eva, null, null);
-            int ultimaEva = Localizar(DateTime.Now.AddMinutes(-3), eva, null, null);
-            Localizar(DateTime.Now.AddMinutes(-8), null, silla, null);
-            int ultimaSilla = Localizar(DateTime.Now.AddMinutes(-4), null, silla, null);
+            int primera = Datos.Localizar(DateTime.Now.AddMinutes(-9), eva, null, null);
+            int ultimaEva = Datos.Localizar(DateTime.Now.AddMinutes(-3), eva, null, null);
+            Datos.Localizar(DateTime.Now.AddMinutes(-8), null, silla, null);
+            int ultimaSilla = Datos.Localizar(DateTime.Now.AddMinutes(-4), null, silla, null);
             DataTable filas = Ui.Informe("Situación actual", () => new Accion_InformeSituacionActual().EjecutarAccion(null, null));
             Assert.Equal(new[] { ultimaEva, ultimaSilla }, Ids(filas).Where(id => id >= primera && id <= ultimaSilla));
         }
@@ -81,9 +67,9 @@ namespace Modulo_Localizacion.Tests
             int zona = Datos.Zona("Gimnasio " + _Marca);
             int pepe = Persona("Pepe"), rosa = Persona("Rosa", true), grua = Recurso("G-");
             DateTime ayer = DateTime.Today.AddDays(-1);
-            int dentro = Localizar(ayer.AddHours(10), pepe, null, zona), fuera = Localizar(ayer.AddHours(11), pepe, null, null);
-            int trabajador = Localizar(ayer.AddHours(12), rosa, null, zona), recurso = Localizar(ayer.AddHours(13), null, grua, zona);
-            int antiguo = Localizar(ayer.AddDays(-5), pepe, null, zona);
+            int dentro = Datos.Localizar(ayer.AddHours(10), pepe, null, zona), fuera = Datos.Localizar(ayer.AddHours(11), pepe, null, null);
+            int trabajador = Datos.Localizar(ayer.AddHours(12), rosa, null, zona), recurso = Datos.Localizar(ayer.AddHours(13), null, grua, zona);
+            int antiguo = Datos.Localizar(ayer.AddDays(-5), pepe, null, zona);
 
             PGConfigBuscador config = Modulo_Localizacion.BuscadorLocalizaciones;
             Func<int[]> buscar = () => Ids(config.Buscar()).Where(id => id >= dentro && id <= antiguo).ToArray();

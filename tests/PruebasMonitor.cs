@@ -13,36 +13,21 @@ namespace Modulo_Localizacion.Tests
 {
     public class PruebasMonitor
     {
-        private static int Localizar(DateTime fecha, int? persona, int? recurso, int? tag, int? plano, int? zona, double? x, double? y) =>
-            Datos.Id("INSERT INTO LOC_Localizacion (Fecha, IDPersonaLocalizada, IDRecursoLocalizado, IDRecursoTag, IDZonaPlano, IDZona, X, Y) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
-                fecha, (object)persona ?? DBNull.Value, (object)recurso ?? DBNull.Value, (object)tag ?? DBNull.Value, (object)plano ?? DBNull.Value,
-                (object)zona ?? DBNull.Value, (object)x ?? DBNull.Value, (object)y ?? DBNull.Value);
-
-        private static int Persona(string nombre, string tabla)
-        {
-            int id = Datos.Id("INSERT INTO PAC_Persona (NombreCompleto) VALUES (@p0)", nombre);
-            Datos.Valor("INSERT INTO " + tabla + " (IDPersona) VALUES (@p0)", id);
-            return id;
-        }
-
         [Fact]
         public void ElMonitorMuestraLosElementosLocalizadosYElSeleccionado()
         {
             int imagen = Datos.Id("INSERT INTO PAC_Imagen (TamX, TamY) VALUES (1000, 700)");
             int plano = Datos.Zona("Centro", esPlano: true, imagen: imagen), salon = Datos.Zona("Salón", plano, x: 100, y: 100, ancho: 400, alto: 300);
-            int estado = Datos.Id("INSERT INTO REC_TipoEstadoRecurso (Nombre) VALUES ('Operativo')");
-            int tipo = Datos.Id("INSERT INTO REC_TipoRecurso (Nombre, IDImagen) VALUES ('Grúa', @p0)", imagen);
-            int grua = Datos.Id("INSERT INTO REC_Recurso (IDTipoRecurso, IDTipoEstadoRecurso, NSerie) VALUES (@p0, @p1, 'G-1')", tipo, estado);
-            int pulsera = Datos.Id("INSERT INTO REC_Recurso (IDTipoRecurso, IDTipoEstadoRecurso, NSerie) VALUES (-100, @p0, 'T-9')", estado);
-            int cliente = Persona("Zoe Vidal", "CLI_Cliente"), trabajador = Persona("Ángel Mora", "TRA_Trabajador"), fuera = Persona("Eva Sanz", "CLI_Cliente");
+            int grua = Datos.Recurso("G-1", Datos.Id("INSERT INTO REC_TipoRecurso (Nombre, IDImagen) VALUES ('Grúa', @p0)", imagen)), pulsera = Datos.Recurso("T-9", -100);
+            int cliente = Datos.Persona("Zoe Vidal"), trabajador = Datos.Persona("Ángel Mora", "TRA_Trabajador"), fuera = Datos.Persona("Eva Sanz");
             DateTime ahora = DateTime.Now;
-            Localizar(ahora.AddMinutes(-30), cliente, null, pulsera, plano, salon, 150, 150);
-            Localizar(ahora.AddMinutes(-20), cliente, null, pulsera, null, null, null, null);
-            Localizar(ahora.AddMinutes(-10), cliente, null, pulsera, plano, salon, 300, 200);
-            Localizar(ahora.AddMinutes(-5), cliente, null, pulsera, plano, salon, 400, 250);
-            Localizar(ahora.AddMinutes(-5), trabajador, null, null, plano, salon, 200, 300);
-            Localizar(ahora.AddMinutes(-5), null, grua, null, plano, salon, 250, 150);
-            Localizar(ahora.AddMinutes(-5), fuera, null, null, null, null, null, null);
+            Datos.Localizar(ahora.AddMinutes(-30), cliente, null, salon, pulsera, plano, 150, 150);
+            Datos.Localizar(ahora.AddMinutes(-20), cliente, tag: pulsera);
+            Datos.Localizar(ahora.AddMinutes(-10), cliente, null, salon, pulsera, plano, 300, 200);
+            Datos.Localizar(ahora.AddMinutes(-5), cliente, null, salon, pulsera, plano, 400, 250);
+            Datos.Localizar(ahora.AddMinutes(-5), trabajador, null, salon, null, plano, 200, 300);
+            Datos.Localizar(ahora.AddMinutes(-5), null, grua, salon, null, plano, 250, 150);
+            Datos.Localizar(ahora.AddMinutes(-5), fuera);
 
             using (var monitor = new FMonitorLocalizacion())
             {
