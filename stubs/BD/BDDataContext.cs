@@ -145,7 +145,7 @@ namespace BD
                 using (NpgsqlTransaction transaccion = conexion.BeginTransaction())
                 {
                     while (_Nuevas.Count > 0)
-                        EscribirNueva(_Nuevas[0], conexion);
+                        EscribirNueva(_Nuevas[0], conexion, transaccion);
 
                     foreach (Entidad e in _Cargadas.Values.SelectMany(d => d.Values).Where(x => !_Borradas.Contains(x)).ToList())
                     {
@@ -177,17 +177,17 @@ namespace BD
         }
 
         // A parent is written before its children, which then take its new key.
-        private void EscribirNueva(Entidad e, NpgsqlConnection conexion)
+        private void EscribirNueva(Entidad e, NpgsqlConnection conexion, NpgsqlTransaction transaccion)
         {
             _Nuevas.Remove(e);
             if (e.Padre != null && _Nuevas.Contains(e.Padre))
-                EscribirNueva(e.Padre, conexion);
+                EscribirNueva(e.Padre, conexion, transaccion);
             MetaTabla meta = MetaTabla.De(e.GetType());
             if (e.Padre != null)
                 meta.Columnas.First(c => c.Name == e.ColumnaPadre).SetValue(e, MetaTabla.De(e.Padre.GetType()).Clave.GetValue(e.Padre));
             bool claveGenerada = meta.Clave.Name == "ID";
             List<PropertyInfo> columnas = meta.Columnas.Where(c => !claveGenerada || c != meta.Clave).ToList();
-            NpgsqlCommand comando = new NpgsqlCommand("", conexion);
+            NpgsqlCommand comando = new NpgsqlCommand("", conexion, transaccion);
             comando.CommandText = "INSERT INTO " + meta.Nombre + " (" + string.Join(", ", columnas.Select(c => c.Name)) + ") VALUES ("
                 + string.Join(", ", columnas.Select(c => Parametro(comando, c, c.GetValue(e)))) + ") RETURNING " + meta.Clave.Name;
             object clave = Convertir(comando.ExecuteScalar(), meta.Clave.PropertyType);
