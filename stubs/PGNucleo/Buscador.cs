@@ -205,8 +205,6 @@ namespace PGNucleo
             {
                 visor.Resultados.MultiSelect = varias;
                 visor.CargarInforme(config, null);
-                visor.Titulo = config.Titulo;
-                visor.Descripcion = config.Descripcion;
                 if (visor.ShowDialog() != DialogResult.OK)
                     return new DataRow[0];
                 return visor.Resultados.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(r => ((DataRowView)r.DataBoundItem).Row).ToArray();
@@ -272,8 +270,8 @@ namespace PGNucleo
             if (!Seleccion)
                 _Aceptar.Visible = false;
             _Cerrar.Text = Seleccion ? "Cancelar" : "Cerrar";
-            if (config.Titulo != null && Titulo == null)
-                Titulo = config.Titulo;
+            Titulo = Titulo ?? config.Titulo;
+            Descripcion = Descripcion ?? config.Descripcion;
         }
 
         public void EjecutarBusqueda()
