@@ -31,6 +31,15 @@ namespace Modulo_Localizacion.Tests
 
         private static DataGridView Grid(FPerfilLocalizacion ventana, string nombre) => Ui.Campo<DataGridView>(ventana, nombre);
 
+        /// <summary>Chooses a calendar in the row's combo cell, leaving the edit pending.</summary>
+        private static void Elegir(DataGridView grid, int fila, string calendario)
+        {
+            grid.CurrentCell = grid[grid.Columns.OfType<DataGridViewComboBoxColumn>().First().Index, fila];
+            grid.BeginEdit(true);
+            var combo = (ComboBox)grid.EditingControl;
+            combo.SelectedIndex = combo.FindStringExact(calendario);
+        }
+
         private static string[] Zonas(DataGridView grid) => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).OrderBy(z => z).ToArray();
 
         [Fact]
@@ -39,8 +48,8 @@ namespace Modulo_Localizacion.Tests
             Datos.Zona("Patio"); Datos.Zona("Capilla"); Datos.Zona("Sótano");
             string grupo = "Celadores " + Guid.NewGuid();
             Datos.Id("INSERT INTO TRA_GrupoTrabajador (Nombre) VALUES (@p0)", grupo);
-            string calendario = "Turno " + Guid.NewGuid();
-            int idCalendario = Datos.Id("INSERT INTO PAC_Calendario (Nombre) VALUES (@p0)", calendario);
+            string calendario = "Turno " + Guid.NewGuid(), otro = "Noche " + Guid.NewGuid();
+            int idCalendario = Datos.Id("INSERT INTO PAC_Calendario (Nombre) VALUES (@p0)", calendario), idOtro = Datos.Id("INSERT INTO PAC_Calendario (Nombre) VALUES (@p0)", otro);
             int id;
             using (var ventana = Abrir())
             {
@@ -52,12 +61,8 @@ namespace Modulo_Localizacion.Tests
                 AñadirZonas(ventana, "_PGLectores", "Patio", "Capilla");
                 AñadirZonas(ventana, "_PanelGestionZonasNoPermitidas", "Sótano");
                 Grid(ventana, "_GridZonasNoPermitidas")[3, 0].Value = 12;
-                DataGridView obligatorias = Grid(ventana, "_GridZonasObligatorias");
-                obligatorias.CurrentCell = obligatorias[3, 0];
-                obligatorias.BeginEdit(true);
-                var combo = (ComboBox)obligatorias.EditingControl;
-                combo.SelectedIndex = combo.FindStringExact(calendario);
-                obligatorias.EndEdit();
+                Elegir(Grid(ventana, "_GridZonasNoPermitidas"), 0, calendario);
+                Elegir(Grid(ventana, "_GridZonasObligatorias"), 0, calendario);
                 Assert.True(ventana.Guardar());
                 id = ventana.Entidad.ID.Value;
                 ventana.Close();
@@ -70,12 +75,21 @@ namespace Modulo_Localizacion.Tests
                 Assert.Contains(idCalendario, Grid(ventana, "_GridZonasObligatorias").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3].Value));
                 var grupos = Ui.Campo<KryptonCheckedListBox>(ventana, "_LBAcompañantes");
                 Assert.Equal(new object[] { grupo }, grupos.CheckedItems.Cast<object>());
+
+                DataGridView obligatorias = Grid(ventana, "_GridZonasObligatorias");
+                Elegir(obligatorias, obligatorias.Rows.Cast<DataGridViewRow>().First(r => idCalendario.Equals(r.Cells[3].Value)).Index, otro);
+                Elegir(Grid(ventana, "_GridZonasNoPermitidas"), 0, "");
+                Assert.True(ventana.Guardar());
+                Func<bool, object> calendarios = permitida => Datos.Valor("SELECT string_agg(COALESCE(IDCalendario::text, '-'), ',' ORDER BY IDCalendario) FROM LOC_Perfil_Zona WHERE IDPerfil = @p0 AND Permitida = @p1", id, permitida);
+                Assert.Equal(new object[] { idOtro + ",-", "-" }, new[] { calendarios(true), calendarios(false) });
+                ventana.Nuevo();
+                Assert.Empty(Zonas(obligatorias));
                 ventana.Close();
             }
         }
     
         [Fact]
-        public void UnaZonaPasaDeListaTrasLaPreguntaYSeQuitaConEliminar()
+        public void UnaZonaPasaDeListaTrasLaPreguntaSeQuitaYSeVuelveAAñadir()
         {
             string zona = "Lavandería " + Guid.NewGuid();
             Datos.Zona(zona);
@@ -88,10 +102,18 @@ namespace Modulo_Localizacion.Tests
                 Assert.Equal(new[] { zona }, Zonas(Grid(ventana, "_GridZonasObligatorias")));
                 Assert.Empty(Zonas(Grid(ventana, "_GridZonasNoPermitidas")));
 
+                Assert.True(ventana.Guardar());
+
+                Func<int> filas = () => Datos.Cuenta("SELECT COUNT(*) FROM LOC_Perfil_Zona WHERE IDPerfil = @p0", ventana.Entidad.ID.Value);
+                Grid(ventana, "_GridZonasObligatorias").Rows[0].Selected = true;
+                Pulsar(Ui.Campo<PGControlPanelGestion>(ventana, "_PGLectores"), "Eliminar");
+                AñadirZonas(ventana, "_PGLectores", zona);
+                Assert.True(ventana.Guardar());
+                Assert.Equal(1, filas());
                 Grid(ventana, "_GridZonasObligatorias").Rows[0].Selected = true;
                 Pulsar(Ui.Campo<PGControlPanelGestion>(ventana, "_PGLectores"), "Eliminar");
                 Assert.True(ventana.Guardar());
-                Assert.Equal(0, Datos.Cuenta("SELECT COUNT(*) FROM LOC_Perfil_Zona WHERE IDPerfil = @p0", ventana.Entidad.ID.Value));
+                Assert.Equal(0, filas());
                 ventana.Close();
             }
         }
@@ -105,7 +127,7 @@ namespace Modulo_Localizacion.Tests
             {
                 AñadirZonas(ventana, "_PanelGestionZonasNoPermitidas", zona);
                 DataGridView grid = Grid(ventana, "_GridZonasNoPermitidas");
-                Assert.Equal(new object[] { 0, 0, 7 }, new[] { "-5", "diez", "7" }.Select(texto =>
+                Assert.Equal(new object[] { 7, 0, 0 }, new[] { "7", "diez", "-5" }.Select(texto =>
                 {
                     grid.CurrentCell = grid[3, 0];
                     grid.BeginEdit(true);

@@ -47,7 +47,7 @@ namespace Modulo_Localizacion
             hijo.IDRecurso = idEntidad.Value;
             hijo.DialogoModal = dialogo;
             hijo.ContenedorCliente = ContenedorCliente;
-            dialogo.Mostrar(Properties.Resources.Entidad_PerfilLocalizacion_PerfilDeLocalizacion, Properties.Resources.Acciones_Apartado_SeleccioneElPerfilDeLocalizacionParaLaPersonaS_Etc, hijo);
+            dialogo.Mostrar(Properties.Resources.Entidad_PerfilLocalizacion_PerfilDeLocalizacion, Properties.Resources.Acciones_Apartado_SeleccioneElPerfilDeLocalizacionParaElRecursoS_Etc, hijo);
         }
         public override bool ModificaDatos { get { return true; } }
     }

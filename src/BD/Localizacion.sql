@@ -3,7 +3,7 @@ CREATE TABLE LOC_Perfil (ID serial PRIMARY KEY, Nombre varchar(50) NOT NULL, Des
     EsIndividual boolean NOT NULL DEFAULT false, MaxTiempoFueraDeZonasPermitidas int);
 CREATE TABLE LOC_Perfil_Zona (ID serial PRIMARY KEY, IDPerfil int NOT NULL REFERENCES LOC_Perfil ON DELETE CASCADE,
     IDZona int NOT NULL REFERENCES PLA_Zona, Permitida boolean NOT NULL, MaxTiempoParaAlarma int,
-    IDCalendario int REFERENCES PAC_Calendario, UNIQUE (IDPerfil, IDZona));
+    IDCalendario int REFERENCES PAC_Calendario);
 CREATE TABLE LOC_Perfil_GrupoAcompañante (ID serial PRIMARY KEY, IDPerfil int NOT NULL REFERENCES LOC_Perfil ON DELETE CASCADE,
     IDGrupoTrabajador int NOT NULL REFERENCES TRA_GrupoTrabajador);
 CREATE TABLE LOC_Perfil_Persona (IDPersona int PRIMARY KEY REFERENCES PAC_Persona,

@@ -264,5 +264,15 @@ namespace ComponentFactory.Krypton.Toolkit
         public DataGridViewStyles GridStyles { get; } = new DataGridViewStyles();
     }
 
-    public class KryptonDataGridViewTextBoxColumn : DataGridViewTextBoxColumn { }
+    public class KryptonDataGridViewTextBoxColumn : DataGridViewTextBoxColumn
+    {
+        public KryptonDataGridViewTextBoxColumn() { CellTemplate = new KryptonDataGridViewTextBoxCell(); }
+    }
+
+    /// <summary>With no value type on its column it keeps the typed text, as .NET does (Mono parses the text to the type of the cell's current value).</summary>
+    public class KryptonDataGridViewTextBoxCell : DataGridViewTextBoxCell
+    {
+        public override object ParseFormattedValue(object valor, DataGridViewCellStyle estilo, System.ComponentModel.TypeConverter conversorTexto, System.ComponentModel.TypeConverter conversorValor) =>
+            OwningColumn?.ValueType == null ? valor : base.ParseFormattedValue(valor, estilo, conversorTexto, conversorValor);
+    }
 }

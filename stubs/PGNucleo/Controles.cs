@@ -312,19 +312,43 @@ namespace PGNucleo
 
 namespace PGNucleo.Controles
 {
-    /// <summary>Under Mono a combo cell neither shows the DisplayMember of its value nor keeps the ValueMember of the
-    /// item chosen (it keeps the text): this grid maps each way through the column's DataSource.</summary>
+    /// <summary>Under Mono a combo cell neither shows the DisplayMember of its value nor parses the text chosen to its
+    /// ValueMember, and its editor starts on the first item and follows the other editors of the same DataSource: this
+    /// grid's combo cells map each way through the column's DataSource, each editor on its own binding context.</summary>
     public class PGDataGridEnPanel : KryptonDataGridView
     {
-        private object Item(DataGridViewComboBoxColumn columna, string miembro, object valor) =>
+        private static object Item(DataGridViewComboBoxColumn columna, string miembro, object valor) =>
             columna == null || valor == null || string.IsNullOrEmpty(columna.ValueMember) ? null : (columna.DataSource as System.Collections.IEnumerable)?.Cast<object>()
                 .FirstOrDefault(i => Equals(Convert.ToString(TypeDescriptor.GetProperties(i)[miembro].GetValue(i)), Convert.ToString(valor)));
 
-        private DataGridViewComboBoxColumn Combo(int columna, int fila) => columna >= 0 && fila >= 0 ? Columns[columna] as DataGridViewComboBoxColumn : null;
+        private class CeldaCombo : DataGridViewComboBoxCell
+        {
+            public override void InitializeEditingControl(int fila, object valorInicial, DataGridViewCellStyle estilo)
+            {
+                ComboBox combo = (ComboBox)DataGridView.EditingControl;
+                combo.BindingContext = new BindingContext();
+                base.InitializeEditingControl(fila, valorInicial, estilo);
+                combo.SelectedIndex = combo.FindStringExact(Convert.ToString(valorInicial));
+            }
+
+            public override object ParseFormattedValue(object valor, DataGridViewCellStyle estilo, TypeConverter conversorTexto, TypeConverter conversorValor)
+            {
+                DataGridViewComboBoxColumn columna = (DataGridViewComboBoxColumn)OwningColumn;
+                object item = Item(columna, columna.DisplayMember, valor);
+                return item != null ? TypeDescriptor.GetProperties(item)[columna.ValueMember].GetValue(item) : base.ParseFormattedValue(valor, estilo, conversorTexto, conversorValor);
+            }
+        }
+
+        protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+        {
+            if (e.Column is DataGridViewComboBoxColumn)
+                e.Column.CellTemplate = new CeldaCombo();
+            base.OnColumnAdded(e);
+        }
 
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
-            DataGridViewComboBoxColumn columna = Combo(e.ColumnIndex, e.RowIndex);
+            DataGridViewComboBoxColumn columna = e.ColumnIndex >= 0 && e.RowIndex >= 0 ? Columns[e.ColumnIndex] as DataGridViewComboBoxColumn : null;
             object item = Item(columna, columna?.ValueMember, e.Value);
             if (item != null)
             {
@@ -332,17 +356,6 @@ namespace PGNucleo.Controles
                 e.FormattingApplied = true;
             }
             base.OnCellFormatting(e);
-        }
-
-        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
-        {
-            DataGridViewComboBoxColumn columna = Combo(e.ColumnIndex, e.RowIndex);
-            object valor = columna == null ? null : this[e.ColumnIndex, e.RowIndex].Value;
-            object item = valor is string ? Item(columna, columna.DisplayMember, valor) : null;
-            if (item != null)
-                this[e.ColumnIndex, e.RowIndex].Value = TypeDescriptor.GetProperties(item)[columna.ValueMember].GetValue(item);
-            else
-                base.OnCellValueChanged(e);
         }
     }
 }

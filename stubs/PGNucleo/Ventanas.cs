@@ -240,8 +240,17 @@ namespace PGNucleo
             Escribir();
         }
 
+        /// <summary>Ends the edit left pending in any grid, as the host's tool strip does before a window reads its controls.</summary>
+        private static void TerminarEdicion(Control control)
+        {
+            (control as DataGridView)?.EndEdit();
+            foreach (Control hijo in control.Controls)
+                TerminarEdicion(hijo);
+        }
+
         public bool Guardar()
         {
+            TerminarEdicion(this);
             Formulario.LeerDatosDeControles();
             if (!Formulario.ValidarControles())
                 return false;
