@@ -28,11 +28,14 @@ namespace Modulo_Localizacion.Tests
             return id;
         }
 
-        /// <summary>A resource of the given type or, with none, of a new type that has a picture (the monitor draws it).</summary>
-        public static int Recurso(string nserie, int? tipo = null) =>
-            Id("INSERT INTO REC_Recurso (IDTipoRecurso, IDTipoEstadoRecurso, NSerie) VALUES (@p0, @p1, @p2)",
-                tipo ?? Id("INSERT INTO REC_TipoRecurso (Nombre, IDImagen) VALUES ('Andador', @p0)", Id("INSERT INTO PAC_Imagen (TamX, TamY) VALUES (1000, 700)")),
-                Id("INSERT INTO REC_TipoEstadoRecurso (Nombre) VALUES ('Operativo')"), nserie);
+        /// <summary>A resource type with the given picture or a new one (every type has one: the monitor draws it).</summary>
+        public static int TipoRecurso(string nombre, int? imagen = null) =>
+            Id("INSERT INTO REC_TipoRecurso (Nombre, IDImagen) VALUES (@p0, @p1)", nombre, imagen ?? Id("INSERT INTO PAC_Imagen (TamX, TamY) VALUES (1000, 700)"));
+
+        /// <summary>A resource of the given type or, with none, of a new type "Andador".</summary>
+        public static int Recurso(string nserie, int? tipo = null, string descripcion = null) =>
+            Id("INSERT INTO REC_Recurso (IDTipoRecurso, IDTipoEstadoRecurso, NSerie, Descripcion) VALUES (@p0, @p1, @p2, @p3)",
+                tipo ?? TipoRecurso("Andador"), Id("INSERT INTO REC_TipoEstadoRecurso (Nombre) VALUES ('Operativo')"), nserie, (object)descripcion ?? DBNull.Value);
 
         public static int Localizar(DateTime fecha, int? persona = null, int? recurso = null, int? zona = null, int? tag = null, int? plano = null, double? x = null, double? y = null) =>
             Id("INSERT INTO LOC_Localizacion (Fecha, IDPersonaLocalizada, IDRecursoLocalizado, IDRecursoTag, IDZonaPlano, IDZona, X, Y) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",

@@ -90,7 +90,7 @@ namespace Modulo_Localizacion.Tests
             int silla = Datos.Recurso("SI-0");
             int persona = Datos.Id("INSERT INTO PAC_Persona (NombreCompleto) VALUES ('Juan Gil')");
             string ocultos = string.Join(",", BD.BDDataContext.Consultar("UPDATE REC_Recurso SET IDTipoRecurso = @p0 WHERE IDTipoRecurso = -100 RETURNING ID",
-                new[] { new System.Collections.Generic.KeyValuePair<string, object>("p0", Datos.Id("INSERT INTO REC_TipoRecurso (Nombre) VALUES ('Apartado')")) })
+                new[] { new System.Collections.Generic.KeyValuePair<string, object>("p0", Datos.TipoRecurso("Apartado")) })
                 .Rows.Cast<System.Data.DataRow>().Select(r => r[0]).Concat(new object[] { 0 }));
             string individuales = string.Join(",", BD.BDDataContext.Consultar("UPDATE LOC_Perfil SET EsIndividual = true WHERE NOT EsIndividual RETURNING ID")
                 .Rows.Cast<System.Data.DataRow>().Select(r => r[0]).Concat(new object[] { 0 }));

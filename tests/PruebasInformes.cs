@@ -13,7 +13,7 @@ namespace Modulo_Localizacion.Tests
 
         private int Persona(string nombre, bool trabajador = false) => Datos.Persona(nombre + " " + _Marca, trabajador ? "TRA_Trabajador" : "CLI_Cliente");
 
-        private int Recurso(string nserie) => Datos.Recurso(nserie + _Marca);
+        private int Recurso(string nserie, string descripcion = null) => Datos.Recurso(nserie + _Marca, null, descripcion);
 
         private static string[] Columna(DataTable filas, string columna) => filas.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[columna])).ToArray();
 
@@ -65,7 +65,7 @@ namespace Modulo_Localizacion.Tests
         public void CadaCampoDeBusquedaFiltraYElVacioNo()
         {
             int zona = Datos.Zona("Gimnasio " + _Marca);
-            int pepe = Persona("Pepe"), rosa = Persona("Rosa", true), grua = Recurso("G-");
+            int pepe = Persona("Pepe"), rosa = Persona("Rosa", true), grua = Recurso("G-", "Grúa de techo");
             DateTime ayer = DateTime.Today.AddDays(-1);
             int dentro = Datos.Localizar(ayer.AddHours(10), pepe, null, zona), fuera = Datos.Localizar(ayer.AddHours(11), pepe, null, null);
             int trabajador = Datos.Localizar(ayer.AddHours(12), rosa, null, zona), recurso = Datos.Localizar(ayer.AddHours(13), null, grua, zona);
@@ -79,6 +79,12 @@ namespace Modulo_Localizacion.Tests
             zonaCampo.Editor.Text = "GIMNASIO " + _Marca;
             Assert.Equal(new[] { recurso, trabajador, dentro, antiguo }, buscar());
             zonaCampo.Editor.Text = "";
+
+            // A resource with a description is found by its serial number too.
+            var nombre = config.CamposBusqueda.Single(c => c.Campo == "Nombre");
+            nombre.Editor.Text = "G-" + _Marca;
+            Assert.Equal(new[] { recurso }, buscar());
+            nombre.Editor.Text = "";
 
             var dentroCampo = (ComboBox)config.CamposBusqueda.Single(c => c.Campo == "Dentro").Editor;
             dentroCampo.SelectedItem = PGCampoBusqueda_SiNo.No;

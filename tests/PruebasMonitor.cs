@@ -18,7 +18,7 @@ namespace Modulo_Localizacion.Tests
         {
             int imagen = Datos.Id("INSERT INTO PAC_Imagen (TamX, TamY) VALUES (1000, 700)");
             int plano = Datos.Zona("Centro", esPlano: true, imagen: imagen), salon = Datos.Zona("Salón", plano, x: 100, y: 100, ancho: 400, alto: 300);
-            int grua = Datos.Recurso("G-1", Datos.Id("INSERT INTO REC_TipoRecurso (Nombre, IDImagen) VALUES ('Grúa', @p0)", imagen)), pulsera = Datos.Recurso("T-9", -100);
+            int grua = Datos.Recurso("G-1", Datos.TipoRecurso("Grúa", imagen)), pulsera = Datos.Recurso("T-9", -100);
             int cliente = Datos.Persona("Zoe Vidal"), trabajador = Datos.Persona("Ángel Mora", "TRA_Trabajador"), fuera = Datos.Persona("Eva Sanz");
             DateTime ahora = DateTime.Now;
             Datos.Localizar(ahora.AddMinutes(-30), cliente, null, salon, pulsera, plano, 150, 150);
@@ -60,10 +60,18 @@ namespace Modulo_Localizacion.Tests
                 Assert.Equal(new PointF?[] { new PointF(150, 150), null, new PointF(300, 200), new PointF(400, 250) }, ruta.Puntos);
                 Assert.Single(visor.Escena.Objetos.OfType<SCNObjeto_Alarma>());
                 visor.ControlEscena.Refresh();
-                Point[] pixel = { new Point(300, 200) };
-                visor.Escena.Transformacion.TransformPoints(pixel);
-                Ui.Llamar(visor.ControlEscena, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, pixel[0].X, pixel[0].Y, 0));
-                Assert.StartsWith("ENTRADA: Zona: Salón", Ui.Campo<KryptonHeader>(monitor, "_HPuntoRuta").Values.Heading);
+                var puntoRuta = Ui.Campo<KryptonHeader>(monitor, "_HPuntoRuta");
+                Action<int, int> pasar = (x, y) =>
+                {
+                    Point[] pixel = { new Point(x, y) };
+                    visor.Escena.Transformacion.TransformPoints(pixel);
+                    Ui.Llamar(visor.ControlEscena, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, pixel[0].X, pixel[0].Y, 0));
+                };
+                pasar(300, 200);
+                Assert.StartsWith("ENTRADA: Zona: Salón", puntoRuta.Values.Heading);
+                // Away from every point the panel hides, though the gap has no point either.
+                pasar(700, 600);
+                Assert.False(puntoRuta.Visible);
                 monitor.Close();
             }
         }

@@ -30,7 +30,7 @@ CREATE VIEW VLOC_Localizacion AS
         CASE WHEN l.IDRecursoLocalizado IS NOT NULL THEN 3 WHEN t.IDPersona IS NOT NULL THEN 2 ELSE 1 END AS IDTipo,
         CASE WHEN l.IDRecursoLocalizado IS NOT NULL THEN 'Recurso' WHEN t.IDPersona IS NOT NULL THEN 'Trabajador' ELSE 'Cliente' END AS Tipo,
         l.Fecha,
-        COALESCE(p.NombreCompleto, tr.Nombre || ' ' || COALESCE(r.Descripcion, r.NSerie)) AS Nombre,
+        COALESCE(p.NombreCompleto, CONCAT_WS(' ', tr.Nombre, r.Descripcion, '(' || r.NSerie || ')')) AS Nombre,
         l.IDZona IS NOT NULL AS Dentro, zp.Nombre AS Plano, z.Nombre AS Zona,
         ttag.Nombre || ' ' || COALESCE(tag.Descripcion, tag.NSerie) AS RecursoTag
     FROM LOC_Localizacion l

@@ -77,8 +77,9 @@ namespace PGCliente
                 ((Form)Activator.CreateInstance(((PGApartado)tag[1]).ClaseFormulario)).Show();
             else if (tag[1] is PGVistaInforme)
             {
-                PGVisorInformes visor = new PGVisorInformes { MostrarBuscador = true };
-                visor.CargarInforme(((PGVistaInforme)tag[1]).ConfigBuscador, null);
+                PGVistaInforme vista = (PGVistaInforme)tag[1];
+                PGVisorInformes visor = new PGVisorInformes { MostrarBuscador = true, Titulo = vista.Nombre, Descripcion = vista.Descripcion };
+                visor.CargarInforme(vista.ConfigBuscador, null);
                 visor.Show();
             }
             else if (!((PGAccionApartado)tag[1]).RequiereIDEntidad)

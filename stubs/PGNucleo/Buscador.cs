@@ -256,9 +256,11 @@ namespace PGNucleo
             {
                 Label titulo = new Label { Text = campo.Titulo, AutoSize = true, Margin = new Padding(8, 7, 2, 0) };
                 ayuda.SetToolTip(titulo, campo.TextoAyuda);
-                _PanelBusqueda.Controls.Add(titulo);
                 campo.Editor.Name = campo.Campo;
-                _PanelBusqueda.Controls.Add(campo.Editor);
+                // Each title stays beside its editor when the row wraps.
+                FlowLayoutPanel par = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = Padding.Empty };
+                par.Controls.AddRange(new[] { titulo, campo.Editor });
+                _PanelBusqueda.Controls.Add(par);
             }
             Button buscar = new Button { Text = "Buscar", Name = "Buscar" };
             buscar.Click += (s, e) => EjecutarBusqueda();

@@ -265,7 +265,7 @@ namespace Modulo_Localizacion.MonitorLocalizacion
             {
                 PointF? punto = objeto.PuntoRutaDePixel(e.Location);
 
-                PuntoRuta puntoRuta = _PuntosRuta.FirstOrDefault(p => p.Punto == punto);
+                PuntoRuta puntoRuta = punto == null ? null : _PuntosRuta.FirstOrDefault(p => p.Punto == punto);
                 if (puntoRuta == null)
                 {
                     _HPuntoRuta.Visible = false;
