@@ -321,6 +321,8 @@ namespace PGNucleo.Controles
             columna == null || valor == null || string.IsNullOrEmpty(columna.ValueMember) ? null : (columna.DataSource as System.Collections.IEnumerable)?.Cast<object>()
                 .FirstOrDefault(i => Equals(Convert.ToString(TypeDescriptor.GetProperties(i)[miembro].GetValue(i)), Convert.ToString(valor)));
 
+        private DataGridViewComboBoxColumn Combo(int columna, int fila) => columna >= 0 && fila >= 0 ? Columns[columna] as DataGridViewComboBoxColumn : null;
+
         private class CeldaCombo : DataGridViewComboBoxCell
         {
             public override void InitializeEditingControl(int fila, object valorInicial, DataGridViewCellStyle estilo)
@@ -348,7 +350,7 @@ namespace PGNucleo.Controles
 
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
-            DataGridViewComboBoxColumn columna = e.ColumnIndex >= 0 && e.RowIndex >= 0 ? Columns[e.ColumnIndex] as DataGridViewComboBoxColumn : null;
+            DataGridViewComboBoxColumn columna = Combo(e.ColumnIndex, e.RowIndex);
             object item = Item(columna, columna?.ValueMember, e.Value);
             if (item != null)
             {
