@@ -76,12 +76,20 @@ namespace Modulo_Localizacion.Tests
                 var grupos = Ui.Campo<KryptonCheckedListBox>(ventana, "_LBAcompañantes");
                 Assert.Equal(new object[] { grupo }, grupos.CheckedItems.Cast<object>());
 
+                // A group added meanwhile is listed after Actualizar, each check still on its own group.
+                string nuevo = "Auxiliares " + Guid.NewGuid();
+                Datos.Id("INSERT INTO TRA_GrupoTrabajador (Nombre) VALUES (@p0)", nuevo);
+                Pulsar(ventana, "_BotonActualizar");
+                Assert.Equal(new object[] { grupo }, grupos.CheckedItems.Cast<object>());
+                grupos.SetItemChecked(grupos.Items.IndexOf(nuevo), true);
+
                 DataGridView obligatorias = Grid(ventana, "_GridZonasObligatorias");
                 Elegir(obligatorias, obligatorias.Rows.Cast<DataGridViewRow>().First(r => idCalendario.Equals(r.Cells[3].Value)).Index, otro);
                 Elegir(Grid(ventana, "_GridZonasNoPermitidas"), 0, "");
                 Assert.True(ventana.Guardar());
                 Func<bool, object> calendarios = permitida => Datos.Valor("SELECT string_agg(COALESCE(IDCalendario::text, '-'), ',' ORDER BY IDCalendario) FROM LOC_Perfil_Zona WHERE IDPerfil = @p0 AND Permitida = @p1", id, permitida);
                 Assert.Equal(new object[] { idOtro + ",-", "-" }, new[] { calendarios(true), calendarios(false) });
+                Assert.Equal(nuevo + "," + grupo, Datos.Valor("SELECT string_agg(g.Nombre, ',' ORDER BY g.Nombre) FROM LOC_Perfil_GrupoAcompañante pg JOIN TRA_GrupoTrabajador g ON g.ID = pg.IDGrupoTrabajador WHERE pg.IDPerfil = @p0", id));
                 ventana.Nuevo();
                 Assert.Empty(Zonas(obligatorias));
                 ventana.Close();

@@ -199,6 +199,10 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
         {
             base.Actualizar();
             ActualizarTablas();
+            _LBAcompañantes.Items.Clear();
+            foreach (var item in _Grupos)
+                _LBAcompañantes.Items.Add(item.Nombre);
+            EscribirDatosEnControles();
         }
 
         #endregion
@@ -207,6 +211,7 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
 
         private void _PGLectores_BotonNuevoPulsado(object sender)
         {
+            LeerDatosDeControles();
             foreach (DataRow dataRow in PGBuscador.BuscarDataRowsModal(Buscadores.DeZonas()))
             {
                 LOC_Perfil_Zona bdZonaPerfil = MiEntidad._PerfilBD.LOC_Perfil_Zonas.FirstOrDefault(z => z.IDZona == (int) dataRow["ID"]);
@@ -230,7 +235,6 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
                 }
             }
 
-            LeerDatosDeControles();
             EscribirDatosEnControles();
         }
         private void _PGLectores_BotonEliminarPulsado(object sender)
