@@ -23,6 +23,7 @@ namespace Modulo_Localizacion
             hijo.DialogoModal = dialogo;
             hijo.ContenedorCliente = ContenedorCliente;
             dialogo.Mostrar(Properties.Resources.Entidad_PerfilLocalizacion_PerfilDeLocalizacion, Properties.Resources.Acciones_Apartado_SeleccioneElPerfilDeLocalizacionParaLaPersonaS_Etc, hijo);
+            dialogo.Dispose();
         }
         public override bool ModificaDatos { get { return true; } }
     }
@@ -48,6 +49,7 @@ namespace Modulo_Localizacion
             hijo.DialogoModal = dialogo;
             hijo.ContenedorCliente = ContenedorCliente;
             dialogo.Mostrar(Properties.Resources.Entidad_PerfilLocalizacion_PerfilDeLocalizacion, Properties.Resources.Acciones_Apartado_SeleccioneElPerfilDeLocalizacionParaElRecursoS_Etc, hijo);
+            dialogo.Dispose();
         }
         public override bool ModificaDatos { get { return true; } }
     }
@@ -99,7 +101,7 @@ namespace Modulo_Localizacion
                     dialogo.Dispose();
                     return;
                 }
-                else if (tag_asignado != null && cRecurso.Valor == tag_asignado)
+                else if (tag_asignado != null && tag_asignado.ID.Equals(cRecurso.Valor))
                 {
                     dialogo.Dispose();
                     return;
