@@ -89,6 +89,9 @@ namespace Modulo_Localizacion.MonitorLocalizacion
                     g.FillEllipse(Brushes.White, r);
                 }
             }
+            p_ruta.Dispose();
+            p_rutaini.Dispose();
+            p_rutafin.Dispose();
         }
     }
 }

@@ -406,9 +406,9 @@ namespace Modulo_Localizacion.MonitorLocalizacion
                         {
                             REC_TipoRecurso bdTipoRecurso = _BDTiposRecurso.FirstOrDefault(tr => tr.ID == bdRecursoTag.IDTipoRecurso);
                             if (bdRecursoTag.Descripcion != null)
-                                objetoLocalizado.NombreTag = bdTipoRecurso.Nombre + " " + bdRecursoTag.Descripcion;
+                                objetoLocalizado.NombreTag = bdTipoRecurso?.Nombre + " " + bdRecursoTag.Descripcion;
                             else
-                                objetoLocalizado.NombreTag = bdTipoRecurso.Nombre + " " + bdRecursoTag.NSerie;
+                                objetoLocalizado.NombreTag = bdTipoRecurso?.Nombre + " " + bdRecursoTag.NSerie;
                         }
                         objetoLocalizado.ObjetoEscena = new SCNObjeto_Alarma();
                         objetoLocalizado.ObjetoEscena.Imagen = objetoLocalizado.Imagen;
@@ -446,9 +446,9 @@ namespace Modulo_Localizacion.MonitorLocalizacion
                         {
                             REC_TipoRecurso bdTipoRecursoTag = _BDTiposRecurso.FirstOrDefault(tr => tr.ID == bdRecursoTag.IDTipoRecurso);
                             if (bdRecursoTag.Descripcion != null)
-                                objetoLocalizado.NombreTag = bdTipoRecursoTag.Nombre + " " + bdRecursoTag.Descripcion;
+                                objetoLocalizado.NombreTag = bdTipoRecursoTag?.Nombre + " " + bdRecursoTag.Descripcion;
                             else
-                                objetoLocalizado.NombreTag = bdTipoRecursoTag.Nombre + " " + bdRecursoTag.NSerie;
+                                objetoLocalizado.NombreTag = bdTipoRecursoTag?.Nombre + " " + bdRecursoTag.NSerie;
                         }
                         objetoLocalizado.ObjetoEscena = new SCNObjeto_Alarma();
                         objetoLocalizado.ObjetoEscena.Imagen = objetoLocalizado.Imagen;
@@ -503,7 +503,7 @@ namespace Modulo_Localizacion.MonitorLocalizacion
             if (!oLocalizado.Visible)
                 oLocalizado.NombreZona = Properties.Resources.FMonitorLocalizacion_FueraDelCentro;
             else
-                oLocalizado.NombreZona = _BDZonas.FirstOrDefault(z => z.ID == oLocalizado.IDZona.Value).Nombre;
+                oLocalizado.NombreZona = _BDZonas.FirstOrDefault(z => z.ID == oLocalizado.IDZona.Value)?.Nombre;
 
             oLocalizado.ObjetoEscena.FactorBrilloOscuro = 0.5;
             if (!oLocalizado.Visible)
@@ -512,7 +512,7 @@ namespace Modulo_Localizacion.MonitorLocalizacion
                 return;
             }
 
-            PAC_Imagen imagenPlano = _BDZonas.FirstOrDefault(z => z.ID == oLocalizado.IDZonaPlano).PAC_Imagen;
+            PAC_Imagen imagenPlano = _BDZonas.FirstOrDefault(z => z.ID == oLocalizado.IDZonaPlano)?.PAC_Imagen;
             if (imagenPlano == null)
             {
                 return;
