@@ -630,7 +630,7 @@ namespace Modulo_Localizacion.MonitorLocalizacion
             if (_ObjetoSeleccionado == null)
             {
                 _LCElemento.TextoCompuesto.Titulo = "";
-                _LCElemento.TextoCompuesto.Descripcion = Properties.Resources.FMonitorLocalizacion_NoSeHaSeleccionadoNingpnElemento;
+                _LCElemento.TextoCompuesto.Descripcion = Properties.Resources.FMonitorLocalizacion_NoSeHaSeleccionadoNingunElemento;
                 _LCElemento.TextoCompuesto.ApartadoPorID("ZONA").Valor = "";
                 _LCElemento.TextoCompuesto.ApartadoPorID("FECHA").Valor = "";
                 _LCElemento.TextoCompuesto.ApartadoPorID("TAG").Valor = "";

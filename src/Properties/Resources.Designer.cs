@@ -347,9 +347,9 @@ namespace Modulo_Localizacion.Properties {
             }
         }
         
-        internal static string FMonitorLocalizacion_NoSeHaSeleccionadoNingpnElemento {
+        internal static string FMonitorLocalizacion_NoSeHaSeleccionadoNingunElemento {
             get {
-                return ResourceManager.GetString("FMonitorLocalizacion_NoSeHaSeleccionadoNingpnElemento", resourceCulture);
+                return ResourceManager.GetString("FMonitorLocalizacion_NoSeHaSeleccionadoNingunElemento", resourceCulture);
             }
         }
         
