@@ -58,7 +58,7 @@ namespace Modulo_Localizacion.Tests
                 textos[1].Text = "Perfil de las visitas";
                 var grupos = Ui.Campo<KryptonCheckedListBox>(ventana, "_LBAcompañantes");
                 grupos.SetItemChecked(grupos.Items.IndexOf(grupo), true);
-                AñadirZonas(ventana, "_PGLectores", "Patio", "Capilla");
+                AñadirZonas(ventana, "_PanelGestionZonasObligatorias", "Patio", "Capilla");
                 AñadirZonas(ventana, "_PanelGestionZonasNoPermitidas", "Sótano");
                 Grid(ventana, "_GridZonasNoPermitidas")[3, 0].Value = 12;
                 Elegir(Grid(ventana, "_GridZonasNoPermitidas"), 0, calendario);
@@ -106,7 +106,7 @@ namespace Modulo_Localizacion.Tests
                 Ui.Campo<GestorClase>(ventana, "_GCPerfil").Controls.OfType<TextBox>().First().Text = "Lavandería";
                 AñadirZonas(ventana, "_PanelGestionZonasNoPermitidas", zona);
                 Ui.Responder(zona, "Aceptar");
-                AñadirZonas(ventana, "_PGLectores", zona);
+                AñadirZonas(ventana, "_PanelGestionZonasObligatorias", zona);
                 Assert.Equal(new[] { zona }, Zonas(Grid(ventana, "_GridZonasObligatorias")));
                 Assert.Empty(Zonas(Grid(ventana, "_GridZonasNoPermitidas")));
 
@@ -114,12 +114,12 @@ namespace Modulo_Localizacion.Tests
 
                 Func<int> filas = () => Datos.Cuenta("SELECT COUNT(*) FROM LOC_Perfil_Zona WHERE IDPerfil = @p0", ventana.Entidad.ID.Value);
                 Grid(ventana, "_GridZonasObligatorias").Rows[0].Selected = true;
-                Pulsar(Ui.Campo<PGControlPanelGestion>(ventana, "_PGLectores"), "Eliminar");
-                AñadirZonas(ventana, "_PGLectores", zona);
+                Pulsar(Ui.Campo<PGControlPanelGestion>(ventana, "_PanelGestionZonasObligatorias"), "Eliminar");
+                AñadirZonas(ventana, "_PanelGestionZonasObligatorias", zona);
                 Assert.True(ventana.Guardar());
                 Assert.Equal(1, filas());
                 Grid(ventana, "_GridZonasObligatorias").Rows[0].Selected = true;
-                Pulsar(Ui.Campo<PGControlPanelGestion>(ventana, "_PGLectores"), "Eliminar");
+                Pulsar(Ui.Campo<PGControlPanelGestion>(ventana, "_PanelGestionZonasObligatorias"), "Eliminar");
                 Assert.True(ventana.Guardar());
                 Assert.Equal(0, filas());
                 ventana.Close();

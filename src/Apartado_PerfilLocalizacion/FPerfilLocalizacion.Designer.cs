@@ -30,7 +30,7 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
             PGNucleo.PGVentana.PGCategoriaVentana pgCategoriaVentana3 = new PGNucleo.PGVentana.PGCategoriaVentana();
             this._GCPerfil = new PGNucleo.GestorClase();
             this._GCPerfilZonasObligatorias = new PGNucleo.GestorClase();
-            this._PGLectores = new PGNucleo.PGControlPanelGestion();
+            this._PanelGestionZonasObligatorias = new PGNucleo.PGControlPanelGestion();
             this._GridZonasObligatorias = new PGNucleo.Controles.PGDataGridEnPanel();
             this._GridZonasObligatorias_IDZona = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this._GridZonasObligatorias_Zona = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -72,7 +72,7 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
             ((System.ComponentModel.ISupportInitialize)(this._PanelFondo)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._GCPerfil)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._GCPerfilZonasObligatorias)).BeginInit();
-            this._PGLectores.SuspendLayout();
+            this._PanelGestionZonasObligatorias.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._GridZonasObligatorias)).BeginInit();
             this._PanelGestionZonasNoPermitidas.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._GridZonasNoPermitidas)).BeginInit();
@@ -87,7 +87,7 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
             // 
             // PanelCategoria2
             // 
-            this.PanelCategoria2.Controls.Add(this._PGLectores);
+            this.PanelCategoria2.Controls.Add(this._PanelGestionZonasObligatorias);
             this.PanelCategoria2.Controls.Add(this._GCPerfilZonasObligatorias);
             // 
             // PanelCategoria3
@@ -155,32 +155,32 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
             this._GCPerfilZonasObligatorias.SoloLectura = false;
             this._GCPerfilZonasObligatorias.TamanoColumnaDatos = 75;
             // 
-            // _PGLectores
+            // _PanelGestionZonasObligatorias
             // 
-            resources.ApplyResources(this._PGLectores, "_PGLectores");
-            this._PGLectores.BackColor = System.Drawing.Color.Transparent;
-            this._PGLectores.BotonBajarEnabled = false;
-            this._PGLectores.BotonBajarVisible = false;
-            this._PGLectores.BotonEditarEnabled = false;
-            this._PGLectores.BotonEditarVisible = false;
-            this._PGLectores.BotonEliminarEnabled = false;
-            this._PGLectores.BotonEliminarVisible = true;
-            this._PGLectores.BotonExtra1Enabled = true;
-            this._PGLectores.BotonExtra1Imagen = ((System.Drawing.Image)(resources.GetObject("_PGLectores.BotonExtra1Imagen")));
-            this._PGLectores.BotonExtra1Visible = false;
-            this._PGLectores.BotonExtra2Enabled = true;
-            this._PGLectores.BotonExtra2Imagen = ((System.Drawing.Image)(resources.GetObject("_PGLectores.BotonExtra2Imagen")));
-            this._PGLectores.BotonExtra2Visible = false;
-            this._PGLectores.BotonNuevoEnabled = true;
-            this._PGLectores.BotonNuevoVisible = true;
-            this._PGLectores.BotonSubirEnabled = false;
-            this._PGLectores.BotonSubirVisible = false;
-            this._PGLectores.Controls.Add(this._GridZonasObligatorias);
-            this._PGLectores.Imagen = null;
-            this._PGLectores.Name = "_PGLectores";
-            this._PGLectores.SoloLectura = false;
-            this._PGLectores.BotonEliminarPulsado += new PGNucleo.PGControlPanelGestion.Delegate_BotonPulsado(this._PGLectores_BotonEliminarPulsado);
-            this._PGLectores.BotonNuevoPulsado += new PGNucleo.PGControlPanelGestion.Delegate_BotonPulsado(this._PGLectores_BotonNuevoPulsado);
+            resources.ApplyResources(this._PanelGestionZonasObligatorias, "_PanelGestionZonasObligatorias");
+            this._PanelGestionZonasObligatorias.BackColor = System.Drawing.Color.Transparent;
+            this._PanelGestionZonasObligatorias.BotonBajarEnabled = false;
+            this._PanelGestionZonasObligatorias.BotonBajarVisible = false;
+            this._PanelGestionZonasObligatorias.BotonEditarEnabled = false;
+            this._PanelGestionZonasObligatorias.BotonEditarVisible = false;
+            this._PanelGestionZonasObligatorias.BotonEliminarEnabled = false;
+            this._PanelGestionZonasObligatorias.BotonEliminarVisible = true;
+            this._PanelGestionZonasObligatorias.BotonExtra1Enabled = true;
+            this._PanelGestionZonasObligatorias.BotonExtra1Imagen = ((System.Drawing.Image)(resources.GetObject("_PanelGestionZonasObligatorias.BotonExtra1Imagen")));
+            this._PanelGestionZonasObligatorias.BotonExtra1Visible = false;
+            this._PanelGestionZonasObligatorias.BotonExtra2Enabled = true;
+            this._PanelGestionZonasObligatorias.BotonExtra2Imagen = ((System.Drawing.Image)(resources.GetObject("_PanelGestionZonasObligatorias.BotonExtra2Imagen")));
+            this._PanelGestionZonasObligatorias.BotonExtra2Visible = false;
+            this._PanelGestionZonasObligatorias.BotonNuevoEnabled = true;
+            this._PanelGestionZonasObligatorias.BotonNuevoVisible = true;
+            this._PanelGestionZonasObligatorias.BotonSubirEnabled = false;
+            this._PanelGestionZonasObligatorias.BotonSubirVisible = false;
+            this._PanelGestionZonasObligatorias.Controls.Add(this._GridZonasObligatorias);
+            this._PanelGestionZonasObligatorias.Imagen = null;
+            this._PanelGestionZonasObligatorias.Name = "_PanelGestionZonasObligatorias";
+            this._PanelGestionZonasObligatorias.SoloLectura = false;
+            this._PanelGestionZonasObligatorias.BotonEliminarPulsado += new PGNucleo.PGControlPanelGestion.Delegate_BotonPulsado(this._PanelGestionZonasObligatorias_BotonEliminarPulsado);
+            this._PanelGestionZonasObligatorias.BotonNuevoPulsado += new PGNucleo.PGControlPanelGestion.Delegate_BotonPulsado(this._PanelGestionZonasObligatorias_BotonNuevoPulsado);
             // 
             // _GridZonasObligatorias
             // 
@@ -409,7 +409,7 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
             ((System.ComponentModel.ISupportInitialize)(this._PanelFondo)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this._GCPerfil)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this._GCPerfilZonasObligatorias)).EndInit();
-            this._PGLectores.ResumeLayout(false);
+            this._PanelGestionZonasObligatorias.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this._GridZonasObligatorias)).EndInit();
             this._PanelGestionZonasNoPermitidas.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this._GridZonasNoPermitidas)).EndInit();
@@ -421,7 +421,7 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
 
         private PGNucleo.GestorClase _GCPerfil;
         private PGNucleo.GestorClase _GCPerfilZonasObligatorias;
-        private PGNucleo.PGControlPanelGestion _PGLectores;
+        private PGNucleo.PGControlPanelGestion _PanelGestionZonasObligatorias;
         private PGNucleo.Controles.PGDataGridEnPanel _GridZonasObligatorias;
         private PGNucleo.PGControlPanelGestion _PanelGestionZonasNoPermitidas;
         private PGNucleo.Controles.PGDataGridEnPanel _GridZonasNoPermitidas;

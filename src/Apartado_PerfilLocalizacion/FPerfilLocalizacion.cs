@@ -108,8 +108,8 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
 
             for (int i = 0; i < _Grupos.Count; i++)
             {
-                var alumno = _Grupos[i];
-                _LBAcompañantes.SetItemChecked( i, MiEntidad._PerfilBD.LOC_Perfil_GrupoAcompañAntes.Any(gr => gr.IDGrupoTrabajador == alumno.ID));
+                var grupo = _Grupos[i];
+                _LBAcompañantes.SetItemChecked( i, MiEntidad._PerfilBD.LOC_Perfil_GrupoAcompañAntes.Any(gr => gr.IDGrupoTrabajador == grupo.ID));
             }
 
 
@@ -175,13 +175,13 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
             //Grupos acompañantes
             for (int i = 0; i < _Grupos.Count; i++)
             {
-                var alumno = _Grupos[i];
-                LOC_Perfil_GrupoAcompañAnte anterior = MiEntidad._PerfilBD.LOC_Perfil_GrupoAcompañAntes.FirstOrDefault(gr => gr.IDGrupoTrabajador == alumno.ID);
+                var grupo = _Grupos[i];
+                LOC_Perfil_GrupoAcompañAnte anterior = MiEntidad._PerfilBD.LOC_Perfil_GrupoAcompañAntes.FirstOrDefault(gr => gr.IDGrupoTrabajador == grupo.ID);
 
                 if (_LBAcompañantes.GetItemChecked(i) && anterior == null)
                 {
                     anterior = new LOC_Perfil_GrupoAcompañAnte();
-                    anterior.IDGrupoTrabajador = alumno.ID;
+                    anterior.IDGrupoTrabajador = grupo.ID;
                     anterior.IDPerfil = MiEntidad._PerfilBD.ID;
                     MiEntidad._PerfilBD.LOC_Perfil_GrupoAcompañAntes.Add(anterior);
                 }
@@ -209,7 +209,7 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
 
         #region | Eventos |
 
-        private void _PGLectores_BotonNuevoPulsado(object sender)
+        private void _PanelGestionZonasObligatorias_BotonNuevoPulsado(object sender)
         {
             LeerDatosDeControles();
             foreach (DataRow dataRow in PGBuscador.BuscarDataRowsModal(Buscadores.DeZonas()))
@@ -237,7 +237,7 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
 
             EscribirDatosEnControles();
         }
-        private void _PGLectores_BotonEliminarPulsado(object sender)
+        private void _PanelGestionZonasObligatorias_BotonEliminarPulsado(object sender)
         {
             foreach (DataGridViewRow dataRow in _GridZonasObligatorias.SelectedRows.Cast<DataGridViewRow>().ToList() )
             {
