@@ -76,7 +76,7 @@ namespace Modulo_Localizacion
             _DC.SubmitChanges();
         }
 
-        /// <summary>Writes, changes or (with no profile, ID 0) removes the element's profile row.</summary>
+        /// <summary>Escribe, cambia o (sin perfil, ID 0) elimina la fila del perfil del elemento.</summary>
         private static void Asignar<T>(Table<T> tabla, int idPerfil, Func<T, bool> delElemento, Func<T> nuevo, Action<T, int> ponerPerfil) where T : Entidad, new()
         {
             T actual = tabla.AsEnumerable().FirstOrDefault(delElemento);

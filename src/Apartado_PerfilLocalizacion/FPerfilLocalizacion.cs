@@ -141,7 +141,7 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
             _GCPerfilZonasObligatorias.LeerDatosDeControles();
 
             // Datos de Zonas No permitidas
-            foreach ( DataGridViewRow row in _GridZonasNoPermitidas.Rows.Cast<DataGridViewRow>() )
+            foreach ( DataGridViewRow row in _GridZonasNoPermitidas.Rows )
             {
                 LOC_Perfil_Zona z = MiEntidad._PerfilBD.LOC_Perfil_Zonas.FirstOrDefault(zz => zz.IDZona == (int) row.Cells[_GridZonasNoPermitidas_ColIDZona.Name].Value );
 
@@ -158,7 +158,7 @@ namespace Modulo_Localizacion.Apartado_PerfilLocalizacion
 
 
             // Datos de Zonas obligatorias
-            foreach (DataGridViewRow row in _GridZonasObligatorias.Rows.Cast<DataGridViewRow>())
+            foreach (DataGridViewRow row in _GridZonasObligatorias.Rows)
             {
                 LOC_Perfil_Zona z = MiEntidad._PerfilBD.LOC_Perfil_Zonas.FirstOrDefault(zz => zz.IDZona == (int)row.Cells[_GridZonasObligatorias_IDZona.Name].Value);
 
